@@ -142,8 +142,7 @@ public class Happy_level : MonoBehaviour {
 		
 		
 		GetComponent<AudioSource>().PlayOneShot(button_sound, 0.7F);
-		// This key contains a trailing space, so it is stored separately from "Level".
-		PlayerPrefs.SetInt ("Level " , 8);
+		PlayerPrefs.SetInt ("Level" , 8);
 		SceneManager.LoadScene ("LoadingScene");
 		counter =8;
 		
