@@ -54,9 +54,9 @@ public static class Scene {
 
 	public static void Command (string line) {
 		string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return;
 		Vector3 at = new Vector3 (Number (w, 1), Number (w, 2), Number (w, 3));
 		Vector3 to = new Vector3 (Number (w, 3), Number (w, 4));
-		if (w.Length == 0) return;
 		if (Regex.IsMatch (w[0], "^(L([1-9]|10)|Next|back)$")) {
 			Engine.Send (level.gameObject, w[0]);
 		} else if (w[0] == "swipe") {

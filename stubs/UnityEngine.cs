@@ -178,7 +178,7 @@ namespace UnityEngine {
 	/// once that much scaled game time has passed.
 	/// </summary>
 	public static class Engine {
-		public static float step = 0.02f;
+		const float step = 0.02f;
 		internal static List<GameObject> objects = new List<GameObject> ();
 		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour> ();
 		static List<(IEnumerator routine, float at)> waiting = new List<(IEnumerator, float)> ();
