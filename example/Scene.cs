@@ -59,17 +59,16 @@ public static class Scene {
 		Vector3 to = new Vector3 (Number (w, 3), Number (w, 4));
 		if (Regex.IsMatch (w[0], "^(L([1-9]|10)|Next|back)$")) {
 			Engine.Send (level.gameObject, w[0]);
-		} else if (w[0] == "swipe") {
+		} else if (w[0] == "swipe" || w[0] == "touch") {
+			// A touch also comes as the mouse, as the engine simulates it by default.
+			bool touch = w[0] == "touch";
+			Input.touches = touch ? new[] { new Touch { phase = TouchPhase.Began, position = at } } : new Touch[0];
 			Input.mousePosition = at;
 			Input.mouseDown = true;
 			Engine.Frame ();
+			Input.touches = touch ? new[] { new Touch { phase = TouchPhase.Ended, position = to } } : new Touch[0];
 			Input.mousePosition = to;
 			Input.mouseUp = true;
-			Engine.Frame ();
-		} else if (w[0] == "touch") {
-			Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = at } };
-			Engine.Frame ();
-			Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = to } };
 			Engine.Frame ();
 		} else if (w[0] == "player") {
 			player.transform.position = at;

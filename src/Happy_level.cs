@@ -197,12 +197,12 @@ public class Happy_level : MonoBehaviour {
 				}
 				
 			
-			// The mouse path lets swipes work in the editor. On devices that also report touches
-			// as mouse events, a single swipe can start a page turn twice.
-			if (Input.GetMouseButtonDown (0)) {
+			// The mouse path lets swipes work in the editor. Devices also report touches as mouse
+			// events, so it is skipped while a touch is reported.
+			if (Input.touches.Length == 0 && Input.GetMouseButtonDown (0)) {
 			Fst_touch = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 			}
-			if (Input.GetMouseButtonUp (0)) {
+			if (Input.touches.Length == 0 && Input.GetMouseButtonUp (0)) {
 				Scd_touch = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 				
 					current_swip = new Vector3 (Scd_touch.x - Fst_touch.x, Scd_touch.y - Fst_touch.y);

@@ -54,6 +54,7 @@ public class GameTests {
 			Engine.Run (1.5f);
 			Assert.InRange (Panel (), x - 50, x + 50);
 		}
+		Assert.Equal (3, Scene.level.GetComponent<AudioSource> ().played);
 	}
 
 	[Fact]
