@@ -233,7 +233,7 @@ public class Happy_level : MonoBehaviour {
 		nextb = false;
 		prevb = true;
 		// At a time scale of 0.5, each 0.1 s wait lasts 0.2 s of real time, and deltaTime is
-		// halved, so each nudge covers about 75 units.
+		// halved, so each nudge covers about 150 units.
 		Time.timeScale = 0.5f;
 		yield return new WaitForSeconds (0.1f);
 		Time.timeScale = 1;
